@@ -75,25 +75,30 @@ public class Host
         Frames(1);
     }
 
-    static Vector3 ScreenPoint(GameObject o)
+    /// <summary>The screen point at which the camera shows a world point.</summary>
+    public static Vector3 ScreenPoint(Vector3 world)
     {
         Camera camera = Camera.main;
-        Vector3 d = o.transform.position - camera.transform.position;
+        Vector3 d = world - camera.transform.position;
         float h = camera.orthographicSize, w = h * Screen.width / Screen.height;
         return new Vector3((d.x / w + 1) / 2 * Screen.width, (d.y / h + 1) / 2 * Screen.height, 0);
     }
 
-    // Of the live objects with that name, the one that a press on its screen point reaches.
+    // Of the live objects with that name, the one on the screen that a press on its point reaches.
     static GameObject Named(string name)
     {
         var found = EngineHost.Objects.Where(o => o.name == name).ToList();
-        return found.FirstOrDefault(o => Physics.Raycast(Camera.main.ScreenPointToRay(ScreenPoint(o)), out RaycastHit hit) && hit.collider.gameObject == o)
-            ?? found.FirstOrDefault();
+        return found.FirstOrDefault(o =>
+        {
+            Vector3 p = ScreenPoint(o.transform.position);
+            return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height
+                && Physics.Raycast(Camera.main.ScreenPointToRay(p), out RaycastHit hit) && hit.collider.gameObject == o;
+        }) ?? found.FirstOrDefault();
     }
 
-    public void Tap(GameObject o)
+    void Tap(GameObject o)
     {
-        Vector3 p = ScreenPoint(o);
+        Vector3 p = ScreenPoint(o.transform.position);
         Mouse(p.x, p.y, 0, true);
         Mouse(p.x, p.y, 0, false);
     }

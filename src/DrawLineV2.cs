@@ -369,6 +369,7 @@ public class DrawLineV2 : MonoBehaviour {
 			{
 				GameObject g = delStack.Peek().segment;
 				Transform child = g.transform.Find("BotPosObject");
+				botPosObject2 = child.gameObject;
 				potPos = child.position;
 			}
 			else
@@ -394,8 +395,8 @@ public class DrawLineV2 : MonoBehaviour {
 			}
 			Destroy(tmp.segment);
 		}
-		// cleared makes endDraw skip rebinding botPosObject2 to a segment that may have just been
-		// destroyed.
+		// cleared makes endDraw rebind botPosObject2 to the newest segment left, so the next stroke
+		// joins it and not a destroyed one.
 		cleared = true;
 		endDraw();
 	}

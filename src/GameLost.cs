@@ -3,9 +3,8 @@ using UnityEngine;
 public class GameLost : MonoBehaviour {
 
 	void Update() {
-		// Compares with zero exactly, so a lives value pushed below zero never marks the level
-		// lost.
-		if (LevelProperties.lives == 0)	//If life reaches zero
+		// Two lives lost in one frame can push lives below zero; that loses the level too.
+		if (LevelProperties.lives <= 0)	//If life reaches zero
 			LevelProperties.LevelLost = true;
 	}
 }

@@ -21,8 +21,8 @@ public class PhysicsMod : MonoBehaviour {
 		if (LevelProperties.SimState) {
 	        Vector3 moveDirection = lastPos - transform.position;
 	        lastPos = transform.position;
-	        // Rising and standing still use downGrav; falling uses upGrav. Each state sets its own
-	        // time scale, so the last one wins.
+	        // moveDirection points from the new position back to the old one: falling and standing
+	        // still use downGrav, rising uses upGrav. Each state sets its own time scale.
 	        if(moveDirection.y >= 0) {
 	            Physics.gravity = downGrav;
 				Time.timeScale = DownTimeScale;
