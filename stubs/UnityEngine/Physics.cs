@@ -19,7 +19,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public RigidbodyConstraints constraints;
-        public Vector3 velocity;
+        internal Vector3 velocity;
         // Bodies never sleep here, so there is nothing to wake.
         public void WakeUp() { }
     }
