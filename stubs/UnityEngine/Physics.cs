@@ -111,9 +111,8 @@ namespace UnityEngine
         // scripts of both objects as a body's collider starts or stops overlapping another collider.
         internal static void Simulate(float dt)
         {
-            List<Collider> colliders = Scene.Live<Collider>().ToList();
-            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-            foreach (Rigidbody body in Scene.Live<Rigidbody>())
+            List<Rigidbody> bodies = Scene.Live<Rigidbody>().ToList();
+            foreach (Rigidbody body in bodies)
             {
                 RigidbodyConstraints c = body.constraints;
                 Vector3 v = body.velocity + gravity * dt;
@@ -122,10 +121,14 @@ namespace UnityEngine
                 if ((c & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
                 body.velocity = v;
                 body.transform.position += v * dt;
-                foreach (Collider mine in colliders.Where(k => k.gameObject == body.gameObject))
-                    foreach (Collider other in colliders.Where(k => k.gameObject != body.gameObject))
-                        if (Overlap(mine.Bounds(), other.Bounds())) now.Add((mine, other));
             }
+            // Each collider is measured once, after every body has moved.
+            Dictionary<Collider, (Vector3, Vector3)> bounds = Scene.Live<Collider>().ToDictionary(k => k, k => k.Bounds());
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            foreach (Rigidbody body in bodies)
+                foreach (Collider mine in bounds.Keys.Where(k => k.gameObject == body.gameObject))
+                    foreach (Collider other in bounds.Keys.Where(k => k.gameObject != body.gameObject))
+                        if (Overlap(bounds[mine], bounds[other])) now.Add((mine, other));
             foreach (var pair in now.Except(contacts).ToList()) Send("OnCollisionEnter", pair);
             foreach (var pair in contacts.Except(now).Where(p => p.Item1 && p.Item2).ToList()) Send("OnCollisionExit", pair);
             contacts.Clear();
