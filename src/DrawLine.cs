@@ -58,12 +58,8 @@ public class DrawLine : MonoBehaviour {
 	}
 
 	private Mesh startDraw(float slope) {
-		// Stroke length is measured in world units from the screen delta, and that length is
-		// charged to PlatformLeft.
+		// The first ring sits at the press point; updateDraw charges the move to PlatformLeft.
 		Vector3 vsize = Camera.main.ScreenToWorldPoint(lastPos) - Camera.main.ScreenToWorldPoint(InputHelper.Position1);
-		float mag = Mathf.Sqrt(Mathf.Pow(vsize.x, 2) + Mathf.Pow(vsize.y, 2));
-
-		LevelProperties.PlatformLeft -= mag;
 
 		templateVec = new Vector3(0f, 0f, 0f);
 		++numVec;
@@ -215,10 +211,6 @@ public class DrawLine : MonoBehaviour {
 							{
 								draw = true;
 								mesh = startDraw(vsize.y / vsize.x);
-								// templateVec tracks the pen position relative to the object
-								// origin, so each ring is placed at the accumulated offset.
-								templateVec.x -= vsize.x;
-								templateVec.y -= vsize.y;
 								curObject = new GameObject("PlayerLine");
 								curObject.AddComponent<MeshFilter>();
 								curObject.AddComponent<MeshRenderer>();
@@ -228,9 +220,11 @@ public class DrawLine : MonoBehaviour {
 								curObject.transform.position = Camera.main.ScreenToWorldPoint(startDrawPos);
 								gameObjects.Add(curObject);
 							}
-							updateDraw(mesh, vsize.y / vsize.x);
+							// templateVec tracks the pen position relative to the object
+							// origin, so each ring is placed at the pointer.
 							templateVec.x -= vsize.x;
 							templateVec.y -= vsize.y;
+							updateDraw(mesh, vsize.y / vsize.x);
 							MeshCollider mcd = curObject.GetComponent<MeshCollider>();
 							mcd.material = (PhysicMaterial)Resources.Load("PhysicMaterials/frictionless");
 							mcd.sharedMesh = null;

@@ -31,11 +31,12 @@ public class MenuLogic : MonoBehaviour {
     }
 	
 	/// <summary>
-	/// Disables this menu before jumping the camera so it stops reacting; the caller enables the
+	/// Disables this menu before sliding the camera so it stops reacting; the caller enables the
 	/// next menu.
 	/// </summary>
 	public void moveCamera(Vector3 newPos){
 		disable();
-		Camera.main.transform.position = newPos;
+		target = newPos;
+		StartCoroutine(Transition());
 	}
 }

@@ -41,6 +41,7 @@ public class StartReset : MonoBehaviour {
 		((SimulationStateGUI)GameObject.Find("SimulationState").GetComponent("SimulationStateGUI")).reset();
 		
 		LevelProperties.DrawState = true;
+		LevelProperties.SimState = false;
 		// Cleared last so Update does not call reset again next frame.
 		LevelProperties.NeedReset = false;
 	}

@@ -32,10 +32,13 @@ public class MenuTests : GameTest
     {
         EngineHost.LoadScene("Menu");
         Run("tap Settings_Btn");
+        // The camera slides over transitionDuration: between the menus, then at the next one.
+        Assert.InRange(Camera.main.transform.position.y, -9, -1);
+        host.Frames(10);
         Near(new Vector3(0, -10, -10), Camera.main.transform.position);
         Assert.True(Get<Menu2Logic>("Settings_Menu").menuEnabled);
         Assert.False(Get<Menu1Logic>("Main_Menu").menuEnabled);
-        Run("tap Settings_Back_Btn", "tap Play_Btn");
+        Run("tap Settings_Back_Btn", "frames 10", "tap Play_Btn", "frames 10");
         Near(new Vector3(18.5f, 0, -10), Camera.main.transform.position);
         Assert.True(Get<Menu3Logic>("World_Menu").menuEnabled);
         Run("tap World_Back_Btn", "tap SandBox_Btn");
@@ -58,7 +61,7 @@ public class MenuTests : GameTest
         Assert.Equal("BGMusicDisabled", Material("BG_Music_Btn"));
         Run("tap BG_Music_Btn");
         Assert.Equal("BGMusicEnabled", Material("BG_Music_Btn"));
-        Run("tap Settings_Back_Btn");
+        Run("tap Settings_Back_Btn", "frames 10");
         Near(new Vector3(0, 0, -10), Camera.main.transform.position);
         Assert.True(Get<Menu1Logic>("Main_Menu").menuEnabled);
         Assert.False(File.Exists(prefs));
@@ -71,23 +74,23 @@ public class MenuTests : GameTest
     public void WorldSelectOpensOnlyUnlockedWorldsAndShowsTheHighest()
     {
         EngineHost.LoadScene("Menu");
-        Run("tap Play_Btn", "tap World2_Btn");
+        Run("tap Play_Btn", "frames 10", "tap World2_Btn");
         Assert.Equal("World1", Material("Menu3_Back"));
         Near(new Vector3(18.5f, 0, -10), Camera.main.transform.position);
         Assert.False(Get<Menu5Logic>("World2_Menu").menuEnabled);
-        Run("tap World1_Btn");
+        Run("tap World1_Btn", "frames 10");
         Near(new Vector3(18.5f, 10, -10), Camera.main.transform.position);
         Assert.True(Get<Menu4Logic>("World1_Menu").menuEnabled);
         GameState.World2Unlock = true;
         EngineHost.LoadScene("Menu");
         Run("tap Play_Btn");
         Assert.Equal("World2", Material("Menu3_Back"));
-        Run("tap World_Back_Btn");
+        Run("tap World_Back_Btn", "frames 10");
         Near(new Vector3(0, 0, -10), Camera.main.transform.position);
         Assert.True(Get<Menu1Logic>("Main_Menu").menuEnabled);
         GameState.World3Unlock = true;
         EngineHost.LoadScene("Menu");
-        Run("tap Play_Btn", "tap World3_Btn");
+        Run("tap Play_Btn", "frames 10", "tap World3_Btn", "frames 10");
         Assert.Equal("World3", Material("Menu3_Back"));
         Near(new Vector3(18.5f, -10, -10), Camera.main.transform.position);
     }
@@ -100,11 +103,11 @@ public class MenuTests : GameTest
         string[] menus = { "World1_Menu", "World2_Menu", "World3_Menu" };
         for (int w = 1; w <= 3; w++)
         {
-            Run("tap Play_Btn", "tap World" + w + "_Btn", "tap World" + w + "_Back_Btn");
+            Run("tap Play_Btn", "frames 10", "tap World" + w + "_Btn", "frames 10", "tap World" + w + "_Back_Btn", "frames 10");
             Near(new Vector3(18.5f, 0, -10), Camera.main.transform.position);
             Assert.True(Get<Menu3Logic>("World_Menu").menuEnabled);
             Assert.False(Get<MenuLogic>(menus[w - 1]).menuEnabled);
-            Run("tap World_Back_Btn");
+            Run("tap World_Back_Btn", "frames 10");
         }
     }
 
@@ -116,7 +119,7 @@ public class MenuTests : GameTest
         GameState.LevelTrophy[2] = 2;
         GameState.LevelTrophy[3] = 1;
         EngineHost.LoadScene("Menu");
-        Run("tap Play_Btn", "tap World1_Btn");
+        Run("tap Play_Btn", "frames 10", "tap World1_Btn", "frames 10");
         Assert.Equal("HighScore", Material("Level1_Btn"));
         Assert.Equal("MidScore", Material("Level2_Btn"));
         Assert.Equal("LowScore", Material("Level3_Btn"));

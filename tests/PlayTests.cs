@@ -88,7 +88,10 @@ public class PlayTests : GameTest
         Assert.Equal(12, mesh.vertices.Length);
         Assert.Same(mesh, line.GetComponent<MeshCollider>().mesh);
         Assert.Equal("frictionless", line.GetComponent<MeshCollider>().material.name);
-        Assert.True(LevelProperties.PlatformLeft <= 40 - 2 - Mathf.Sqrt(5));
+        // Each move is charged once, and the bent stroke's last ring lies at the release point.
+        Assert.Equal(40 - 2 - Mathf.Sqrt(5), LevelProperties.PlatformLeft, 3);
+        Vector3 ring = mesh.vertices.Skip(8).Aggregate(Vector3.zero, (a, v) => a + v) / 4;
+        Near(new Vector3(4, 1, -1), line.transform.position + ring);
         Assert.Equal(1, Count("PlayerLine"));
         draw.ClearLine();
         Assert.Null(Find("PlayerLine"));
@@ -111,7 +114,7 @@ public class PlayTests : GameTest
         Near(new Vector3(5, -5, 0), Pos(Penguin));
         Assert.Equal(RigidbodyConstraints.FreezeAll, body.constraints);
         Assert.Equal("PenguinStanding", Material("Penguini"));
-        Assert.True(LevelProperties.DrawState);
+        Assert.True(LevelProperties.DrawState && !LevelProperties.SimState);
         Assert.Equal(-12, Pos("DrawingState").z, 3);
         Assert.Equal(-25, Pos("SimulationState").z, 3);
         Near(Vector3.zero, Pos("CameraGUI"));
