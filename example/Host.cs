@@ -1,5 +1,6 @@
 // The game's start: does the engine's part on the stand-in of stubs/UnityEngine. It builds each scene's
-// objects (Scenes.cs), loads the first scene and runs frames as typed commands say.
+// objects (Scenes.cs), loads the first scene (Splash, or the one named on the command line) and runs
+// frames as typed commands say; --touch makes touches the game's input.
 using System;
 using System.Globalization;
 using System.IO;
@@ -8,7 +9,7 @@ using UnityEngine;
 
 public class Host
 {
-    const string Usage = "commands: frames N | down X Y [B] | move X Y [B] | up X Y [B] | tap NAME | show NAME | select NAME X Y Z | quit";
+    const string Usage = "commands: frames N | down X Y [B] | move X Y [B] | up X Y [B] | touch X Y PHASE [X Y PHASE] | tap NAME | show NAME | select NAME X Y Z | quit";
     readonly TextWriter output;
 
     public Host(TextWriter output)
@@ -21,17 +22,29 @@ public class Host
         };
     }
 
-    public static void Main()
+    public static void Main(string[] args)
     {
+        Config.TouchEnable = args.Contains("--touch");
+        string scene = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "Splash";
         Host host = new Host(Console.Out);
-        host.Start();
+        try
+        {
+            host.Start(scene);
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
+        {
+            Console.WriteLine("No scene is named " + scene);
+            Environment.ExitCode = 1;
+            return;
+        }
         string line;
         while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
             host.Command(line);
         PlayerPrefs.Save();
     }
 
-    public void Start() => EngineHost.LoadScene("Splash");
+    /// <summary>Loads the first scene, as playing a scene open in the editor does.</summary>
+    public void Start(string scene = "Splash") => EngineHost.LoadScene(scene);
 
     /// <summary>Runs one command line; a line that isn't a command gets the usage.</summary>
     public void Command(string line)
@@ -49,6 +62,13 @@ public class Host
                 case "down": Mouse(F(1), F(2), button, true); return;
                 case "move": Mouse(F(1), F(2), button, Input.GetMouseButton(button)); return;
                 case "up": Mouse(F(1), F(2), button, false); return;
+                case "touch" when w.Length == 4 || w.Length == 7:
+                    Touches(Enumerable.Range(0, w.Length / 3).Select(i => new Touch
+                    {
+                        position = new Vector2(F(3 * i + 1), F(3 * i + 2)),
+                        phase = Enum.Parse<TouchPhase>(w[3 * i + 3], true)
+                    }).ToArray());
+                    return;
                 case "tap" when o != null: Tap(o); return;
                 case "show" when o != null: Show(o); return;
                 case "select" when o != null:
@@ -58,7 +78,7 @@ public class Host
                 case "quit": Application.Quit(); return;
             }
         }
-        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
         {
         }
         output.WriteLine(Usage);
@@ -73,6 +93,15 @@ public class Host
     {
         EngineHost.SetMouse(new Vector3(x, y, 0), button, held);
         Frames(1);
+    }
+
+    // The touches given are down for one frame; those that did not end stay down, still, after it.
+    void Touches(params Touch[] touches)
+    {
+        EngineHost.SetTouches(touches);
+        Frames(1);
+        EngineHost.SetTouches(touches.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+            .Select(t => new Touch { position = t.position, phase = TouchPhase.Stationary }).ToArray());
     }
 
     /// <summary>The screen point at which the camera shows a world point.</summary>
@@ -96,9 +125,16 @@ public class Host
         }) ?? found.FirstOrDefault();
     }
 
+    // With touch input the game reads no mouse, so a tap is one touch.
     void Tap(GameObject o)
     {
         Vector3 p = ScreenPoint(o.transform.position);
+        if (Config.TouchEnable)
+        {
+            Touches(new Touch { position = p, phase = TouchPhase.Began });
+            Touches(new Touch { position = p, phase = TouchPhase.Ended });
+            return;
+        }
         Mouse(p.x, p.y, 0, true);
         Mouse(p.x, p.y, 0, false);
     }
@@ -110,6 +146,8 @@ public class Host
         TextMesh mesh = o.GetComponent<TextMesh>();
         if (mesh != null) text += " text \"" + mesh.text + "\"";
         if (o.audio != null) text += " clip " + o.audio.clip?.name + (o.audio.isPlaying ? " playing" : " stopped");
+        // The icon drawn at the object's position in the last frame's gizmo pass.
+        foreach (var icon in Gizmos.icons.Where(i => i.center == o.transform.position)) text += " icon " + icon.name;
         output.WriteLine(text);
     }
 }

@@ -183,6 +183,8 @@ public static class Scenes
         Box("Pause", drawing.transform, -5.5f, 4.3f);
         Box("Reset", drawing.transform, -3.5f, 4.3f);
         Box("Start", drawing.transform, 5.5f, 4.3f);
+        // A second touch counts while one of the two rests on Scroll (InputHelper).
+        Box("Scroll", drawing.transform, -5.5f, -4.3f);
         GameObject bar = Make("ProgressBar", drawing.transform, 0, 4.3f);
         foreach (string part in new[] { "Background", "Foreground", "PenguinSlider" })
             Make(part, bar.transform, 0, 0).AddComponent<MeshRenderer>().material = new Material(part);

@@ -399,10 +399,7 @@ public class PlayTests : GameTest
     {
         Play(1);
         Config.TouchEnable = true;
-        GameObject scroll = new GameObject("Scroll");
-        scroll.AddComponent<BoxCollider>().size = new Vector3(2, 2, 0.1f);
-        scroll.transform.position = new Vector3(-4, -3, -5);
-        Vector2 onScroll = Host.ScreenPoint(new Vector3(-4, -3, 0));
+        Vector2 onScroll = Host.ScreenPoint(Pos("Scroll"));
         Vector2 free = Host.ScreenPoint(new Vector3(2, -2, 0));
         Vector2 onButton = Host.ScreenPoint(Pos("Start"));
         Touch T(Vector2 p, TouchPhase phase) => new Touch { position = p, phase = phase };
