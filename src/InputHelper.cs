@@ -22,7 +22,8 @@ public class InputHelper : MonoBehaviour {
                     InputHelper.In2Down = false;
                     InputHelper.In1Up = Input.touches[0].phase == TouchPhase.Ended;
                     InputHelper.In2Up = false;
-                    InputHelper.In1 = true;
+                    // As with the mouse, a touch that ends no longer counts as held.
+                    InputHelper.In1 = !InputHelper.In1Up;
                     InputHelper.In2 = false;
                 }
                 else if (Input.touches.Length > 1)

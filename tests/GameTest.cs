@@ -55,11 +55,11 @@ public abstract class GameTest : IDisposable
         host.Frames(331);
     }
 
-    /// <summary>A mouse command at the screen point that shows world point x, y.</summary>
-    protected void At(string verb, float x, float y, int button = 0)
+    /// <summary>A mouse or touch command at the screen point that shows world point x, y.</summary>
+    protected void At(string verb, float x, float y, object button = null)
     {
         Vector3 p = Host.ScreenPoint(new Vector3(x, y, 0));
-        host.Command(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", verb, p.x, p.y, button));
+        host.Command(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", verb, p.x, p.y, button ?? 0));
     }
 
     protected void Select(string name, float x, float y) =>

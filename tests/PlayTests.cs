@@ -372,26 +372,30 @@ public class PlayTests : GameTest
     }
 
     [Fact]
-    public void InputFillsBothChannelsFromTheMouseOrOneTouch()
+    public void InputFillsBothChannelsFromTheMouseOrOneTouchAndALiftedTouchEndsTheStroke()
     {
-        LoadLevel.Load(1);
-        host.Frames(1);
+        Play(1);
         Run("down 100 200 1");
         Assert.True(InputHelper.In2Down && InputHelper.In2 && !InputHelper.In1);
         Assert.Equal(new Vector3(100, 200, 0), InputHelper.Position2);
         Run("up 100 200 1");
         Assert.True(InputHelper.In2Up && !InputHelper.In2);
         Config.TouchEnable = true;
-        EngineHost.SetTouches(new Touch { position = new Vector2(300, 400), phase = TouchPhase.Began });
-        host.Frames(1);
+        void Touch(float x, float y, string phase) => At("touch", x, y, phase);
+        Touch(1, -2, "Began");
         Assert.True(InputHelper.In1Down && InputHelper.In1 && !InputHelper.In2);
-        Assert.Equal(new Vector3(300, 400, 0), InputHelper.Position1);
-        EngineHost.SetTouches(new Touch { position = new Vector2(300, 400), phase = TouchPhase.Ended });
-        host.Frames(1);
-        Assert.True(InputHelper.In1Up);
-        EngineHost.SetTouches();
-        host.Frames(1);
-        Assert.False(InputHelper.In1);
+        Assert.Equal(Host.ScreenPoint(new Vector3(1, -2, 0)), InputHelper.Position1);
+        Touch(3, -2, "Moved");
+        Touch(3, -2, "Ended");
+        Assert.True(InputHelper.In1Up && !InputHelper.In1);
+        GameObject first = EngineHost.Objects.Last(o => o.name == "LineSegment");
+        Touch(3.2f, -2.1f, "Began");
+        Touch(5, -2, "Moved");
+        Touch(5, -2, "Ended");
+        GameObject joined = EngineHost.Objects.Last(o => o.name == "LineSegment");
+        Near(first.transform.Find("BotPosObject").position, joined.transform.Find("BackPosObject").position);
+        Run("frames 1");
+        Assert.False(InputHelper.In1 || InputHelper.In1Up);
     }
 
     [Fact]
