@@ -265,6 +265,12 @@ public class DrawLine : MonoBehaviour {
 						}
 					}
 				}
+				else if (InputHelper.In1Up && draw)	// released with no length left
+				{
+					Vector3 vsize = lastPos - InputHelper.Position1;
+					prematureEnd = true;
+					endDraw(mesh, vsize.y / vsize.x);
+				}
 			}
 			else if (draw)
 			{

@@ -57,8 +57,8 @@ public class LevelWonMenu : MonoBehaviour {
 				ScoreText.text = "Score: " + CalculateScore();
 				getTrophy();
 				
-				//Save Score
-				GameState.LevelScore[LoadLevel.currentLevel] = int.Parse(CalculateScore());
+				//Save Score, keeping the best one
+				GameState.LevelScore[LoadLevel.currentLevel] = Mathf.Max(GameState.LevelScore[LoadLevel.currentLevel], int.Parse(CalculateScore()));
 				
 				
 				Camera.main.transform.position = transform.position + new Vector3(0, 0, -10);
@@ -150,12 +150,12 @@ public class LevelWonMenu : MonoBehaviour {
 		//Get Trophy
 		if (bronzeLow <= score && score <= bronzeHigh) {
 			GameObject.Find("Win_Back").renderer.material = Bronze;
-			GameState.LevelTrophy[LoadLevel.currentLevel] = 1;
+			GameState.LevelTrophy[LoadLevel.currentLevel] = Mathf.Max(GameState.LevelTrophy[LoadLevel.currentLevel], 1);
 			print("Got Bronze");
 		}
 		else if (silverLow <= score && score <= silverHigh) {
 			GameObject.Find("Win_Back").renderer.material = Silver;
-			GameState.LevelTrophy[LoadLevel.currentLevel] = 2;
+			GameState.LevelTrophy[LoadLevel.currentLevel] = Mathf.Max(GameState.LevelTrophy[LoadLevel.currentLevel], 2);
 			print("Got Silver");
 		}
 		else if (goldLow <= score) {

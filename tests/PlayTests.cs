@@ -93,6 +93,16 @@ public class PlayTests : GameTest
         Vector3 ring = mesh.vertices.Skip(8).Aggregate(Vector3.zero, (a, v) => a + v) / 4;
         Near(new Vector3(4, 1, -1), line.transform.position + ring);
         Assert.Equal(1, Count("PlayerLine"));
+        // A stroke that runs out of length ends on release, so the next stroke is a new PlayerLine.
+        LevelProperties.PlatformLeft = 1;
+        At("down", 0, -3);
+        At("move", 2, -3);
+        At("up", 2, -3);
+        LevelProperties.PlatformLeft = 40;
+        At("down", 0, -6);
+        At("move", 2, -6);
+        At("up", 2, -6);
+        Assert.Equal(3, Count("PlayerLine"));
         draw.ClearLine();
         Assert.Null(Find("PlayerLine"));
     }
@@ -272,10 +282,25 @@ public class PlayTests : GameTest
             LevelProperties.PlatformLeft = c.left;
             LevelProperties.lives = c.lives;
             LevelProperties.LevelWon = true;
-            GameState.LevelTrophy[5] = 0;
+            GameState.LevelTrophy[5] = GameState.LevelScore[5] = 0;
             host.Frames(20);
             Assert.Equal(c.score, GameState.LevelScore[5]);
             Assert.Equal(c.trophy, GameState.LevelTrophy[5]);
+        }
+        // A replay that scores lower shows its own trophy but keeps the best score and trophy saved.
+        foreach ((float left, string shown) in new[] { (7f, "Silver"), (0f, "Bronze") })
+        {
+            EngineHost.LoadScene("Level5");
+            LevelProperties.LevelDifficulty = 1;
+            LevelProperties.PlatformLeft = left;
+            LevelProperties.lives = 1;
+            LevelProperties.LevelWon = true;
+            GameState.LevelScore[5] = 56000;
+            GameState.LevelTrophy[5] = 3;
+            host.Frames(20);
+            Assert.Equal(shown, Material("Win_Back"));
+            Assert.Equal(56000, GameState.LevelScore[5]);
+            Assert.Equal(3, GameState.LevelTrophy[5]);
         }
         GameState.MaxLevel = 15;
         foreach ((int level, int max, bool world2, bool world3) in new[] { (5, 15, false, false), (10, 15, true, false), (20, 21, true, true) })
