@@ -9,7 +9,7 @@ public class LoadLevel : MonoBehaviour
 		// but the template level. Transitions and the template level load without it.
 		if (num > 0 || (num == -6 && currentLevel != 0))
 		{
-			GameObject temp = (GameObject) GameObject.Instantiate(Resources.Load("Loading Art/LoadingScreen"));
+			GameObject.Instantiate(Resources.Load("Loading Art/LoadingScreen"));
 		}
 		// Codes run from -6 to 31. Negative codes are menu and transition scenes, 0 is the
 		// template level and 31 is the sandbox. Any other value matches no case and loads nothing,
