@@ -145,52 +145,52 @@ public class LoadLevel : MonoBehaviour
 	/// </summary>
 	public static void SaveGame()
 	{
-		int tempVar = 0;
+		int flag = 0;
 		if (GameState.World1Unlock)
 		{
-			tempVar = 1;
+			flag = 1;
 		}
 		else
 		{
-			tempVar = 0;
+			flag = 0;
 		}
-		PlayerPrefs.SetInt("w1u", tempVar);
+		PlayerPrefs.SetInt("w1u", flag);
 		if (GameState.World2Unlock)
 		{
-			tempVar = 1;
+			flag = 1;
 		}
 		else
 		{
-			tempVar = 0;
+			flag = 0;
 		}
-		PlayerPrefs.SetInt("w2u", tempVar);
+		PlayerPrefs.SetInt("w2u", flag);
 		if (GameState.World3Unlock)
 		{
-			tempVar = 1;
+			flag = 1;
 		}
 		else
 		{
-			tempVar = 0;
+			flag = 0;
 		}
-		PlayerPrefs.SetInt("w3u", tempVar);
+		PlayerPrefs.SetInt("w3u", flag);
 		if (Config.EnableBGMusic)
 		{
-			tempVar = 1;
+			flag = 1;
 		}
 		else
 		{
-			tempVar = 0;
+			flag = 0;
 		}
-		PlayerPrefs.SetInt("BGS", tempVar);
+		PlayerPrefs.SetInt("BGS", flag);
 		if (Config.EnableEffectSound)
 		{
-			tempVar = 1;
+			flag = 1;
 		}
 		else
 		{
-			tempVar = 0;
+			flag = 0;
 		}
-		PlayerPrefs.SetInt("SE", tempVar);
+		PlayerPrefs.SetInt("SE", flag);
 		// The score and trophy keys are built by appending the array index to a prefix, so index 0
 		// becomes "LS0". Changing an array length changes which keys get written, and keys beyond
 		// the new length are left as they were.
