@@ -44,7 +44,6 @@ public class DrawStateGUI : MonoBehaviour {
 			GameObject fg = GameObject.Find("Foreground");
 			GameObject bg = GameObject.Find("Background");
 			GameObject pg = GameObject.Find("PenguinSlider");
-			GameObject pb = GameObject.Find("ProgressBar");
 
 			fg.transform.localScale = new Vector3(LevelProperties.PlatformLeft / LevelProperties.MaxPlatform, 0.68f, 1f);
 
