@@ -34,10 +34,9 @@ public class InputHelper : MonoBehaviour {
                     InputHelper.In1Down = Input.touches[0].phase == TouchPhase.Began;
                     InputHelper.In2Down = Input.touches[1].phase == TouchPhase.Began;
 
-                    Ray ray = new Ray();
                     // Built from the real second-touch position before any overwrite below, and
                     // reused for both the Down and Up checks.
-                    ray = Camera.main.ScreenPointToRay(InputHelper.Position2);
+                    Ray ray = Camera.main.ScreenPointToRay(InputHelper.Position2);
                     RaycastHit rch = new RaycastHit();
                     // A second touch that lands on a collider other than "Scroll" doesn't count as
                     // pressed; one that hits nothing keeps its press.
@@ -60,11 +59,9 @@ public class InputHelper : MonoBehaviour {
                         }
                     }
 
-                    ray = new Ray();
                     ray = Camera.main.ScreenPointToRay(InputHelper.Position1);
                     bool position1ok = false;
                     bool position2ok = false;
-                    rch = new RaycastHit();
                     if (Physics.Raycast(ray, out rch))
                     {
                         if (rch.collider.gameObject.name == "Scroll")
@@ -73,12 +70,10 @@ public class InputHelper : MonoBehaviour {
                         }
                     }
 
-                    ray = new Ray();
                     ray = Camera.main.ScreenPointToRay(InputHelper.Position2);
                     // Touch 1 is tested only when touch 0 missed Scroll.
                     if (position1ok == false)
                     {
-                        rch = new RaycastHit();
                         if (Physics.Raycast(ray, out rch))
                         {
                             if (rch.collider.gameObject.name == "Scroll")
