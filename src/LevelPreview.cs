@@ -9,7 +9,7 @@ public class LevelPreview : MonoBehaviour {
 	
 	public bool preloadGUI = false;
 	
-	bool initizialized = false;
+	bool initialized = false;
 	// Use this for initialization
 	void Start () {
 		bezierCurveManager = GameObject.Find("BezierCurve").GetComponent(typeof(IBezierCurveManager)) as IBezierCurveManager;
@@ -40,11 +40,11 @@ public class LevelPreview : MonoBehaviour {
 			else {
 				// Runs once after the preview: parks the camera at the top-left, enables drawing
 				// and brings the drawing GUI forward to z -2.
-				if (!initizialized) {
+				if (!initialized) {
 					Vector2 topLeft = ((CameraControl)Camera.main.GetComponent("CameraControl")).TopLeft;
 					transform.position = new Vector3(topLeft.x, topLeft.y, -10);
 					LevelProperties.DrawState = true;
-					initizialized = true;
+					initialized = true;
 					guistate.transform.localPosition = new Vector3(guistate.transform.localPosition.x, guistate.transform.localPosition.y, -2f);
 				}
 			}
