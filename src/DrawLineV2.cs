@@ -177,26 +177,26 @@ public class DrawLineV2 : MonoBehaviour {
 		{
 			snapped = false;
 		}
-		float tmp =  Mathf.Abs(Mathf.Sqrt(Mathf.Pow(add.x, 2) + Mathf.Pow(add.y, 2)));
-		if (tmp > maxDistance)
+		float length =  Mathf.Abs(Mathf.Sqrt(Mathf.Pow(add.x, 2) + Mathf.Pow(add.y, 2)));
+		if (length > maxDistance)
 		{
-			tmp = maxDistance;
+			length = maxDistance;
 		}
-		LevelProperties.PlatformLeft -= tmp;
+		LevelProperties.PlatformLeft -= length;
 		// Child markers are placed before rotation so they rotate with the segment; botPosObject
 		// marks where the next segment attaches.
-		nextPos.transform.position = new Vector3(tmp - lineWidth+0.15f, 0f, 0f);
+		nextPos.transform.position = new Vector3(length - lineWidth+0.15f, 0f, 0f);
 		backPosObject.transform.position = new Vector3(0f, 0f, 0f);
 		backTopObject.transform.position = new Vector3(0f, lineWidth, 0f);
 		// correction pulls the end markers back slightly so joined segments overlap rather than
 		// leave a gap.
-		topPosObject.transform.position = new Vector3(tmp - correction, lineWidth, 0f);
-		botPosObject.transform.position = new Vector3(tmp - correction, 0f, 0f);
+		topPosObject.transform.position = new Vector3(length - correction, lineWidth, 0f);
+		botPosObject.transform.position = new Vector3(length - correction, 0f, 0f);
 
 		// The unit planes are stretched along x to the charged length.
-		t.transform.localScale = new Vector3(tmp, 1f, 1f);
-		b.transform.localScale = new Vector3(tmp, 1f, 1f);
-		c.transform.localScale = new Vector3(tmp, 1f, 1f);
+		t.transform.localScale = new Vector3(length, 1f, 1f);
+		b.transform.localScale = new Vector3(length, 1f, 1f);
+		c.transform.localScale = new Vector3(length, 1f, 1f);
 
 		float angle = Mathf.Atan2(dy, dx);
 		segment.transform.Rotate(0, 0, angle * Mathf.Rad2Deg);
@@ -207,7 +207,7 @@ public class DrawLineV2 : MonoBehaviour {
 		topPosObject2 = topPosObject;
 		backTopObject2 = backTopObject;
 		nextPosObject = botPosObject;
-		delStack.Push(new Segment(tmp, segment));
+		delStack.Push(new Segment(length, segment));
 		return segment;
 	}
 	
@@ -254,8 +254,8 @@ public class DrawLineV2 : MonoBehaviour {
 			backPosObject = backPosObject2;
 			backTopObject = backTopObject2;
 
-			GameObject tmp = getSegment(true, vsize.x, vsize.y);
-			tmp.transform.parent = currentLine.transform;
+			GameObject segment = getSegment(true, vsize.x, vsize.y);
+			segment.transform.parent = currentLine.transform;
 
 			if (!firstSeg || snapped)
 			{
@@ -291,7 +291,7 @@ public class DrawLineV2 : MonoBehaviour {
 			}
 			print(nextPos);
 
-			tmp.transform.position = new Vector3(nextPos.x, nextPos.y, -1.5f);
+			segment.transform.position = new Vector3(nextPos.x, nextPos.y, -1.5f);
 
 			if (!firstSeg||snapped)
 			{
@@ -301,7 +301,7 @@ public class DrawLineV2 : MonoBehaviour {
 					if(left)
 					{
 						Vector3 move = (topPosObject.transform.position - backTopObject2.transform.position);
-						tmp.transform.position = new Vector3(tmp.transform.position.x, tmp.transform.position.y + move.y, -1.5f);
+						segment.transform.position = new Vector3(segment.transform.position.x, segment.transform.position.y + move.y, -1.5f);
 					}
 				} else
 				{
@@ -309,7 +309,7 @@ public class DrawLineV2 : MonoBehaviour {
 					if(left)
 					{
 						Vector3 move = (topPosObject.transform.position - backTopObject2.transform.position);
-						tmp.transform.position = new Vector3(tmp.transform.position.x, tmp.transform.position.y + move.y, -1.5f);
+						segment.transform.position = new Vector3(segment.transform.position.x, segment.transform.position.y + move.y, -1.5f);
 					}
 				}
 			}
@@ -387,13 +387,13 @@ public class DrawLineV2 : MonoBehaviour {
 		// MaxPlatform.
 		for (int i = 0; delStack.Count > 0 && i < 5; ++i)
 		{
-			Segment tmp = delStack.Pop();
-			LevelProperties.PlatformLeft += tmp.distance;
+			Segment last = delStack.Pop();
+			LevelProperties.PlatformLeft += last.distance;
 			if (LevelProperties.PlatformLeft > LevelProperties.MaxPlatform)
 			{
 				LevelProperties.PlatformLeft = LevelProperties.MaxPlatform;
 			}
-			Destroy(tmp.segment);
+			Destroy(last.segment);
 		}
 		// cleared makes endDraw rebind botPosObject2 to the newest segment left, so the next stroke
 		// joins it and not a destroyed one.
