@@ -100,9 +100,8 @@ public class LevelWonMenu : MonoBehaviour {
 		string output;
 		
 		float score = 0;
-		// PlatformLeft/MaxPlatform is taken as written; if both are integers the division
-		// truncates, so the second term is 20000 unless no platform was used, giving 40000.
-		// Example: 3 lives, 5 of 10 left gives 30000 + 20000 = 50000.
+		// 10000 a life, plus 20000 to 40000 by the share of platform length left.
+		// Example: 3 lives, 5 of 10 left gives 30000 + 30000 = 60000.
 		score += LevelProperties.lives * 10000;
 		score += (1 + LevelProperties.PlatformLeft/LevelProperties.MaxPlatform) * 20000;
 		score = Mathf.Floor(score);

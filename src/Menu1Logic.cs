@@ -77,7 +77,7 @@ public class Menu1Logic : MenuLogic {
 	}
 	
 	void sandboxBtn() {
-		// Level 31 is the sandbox; MusicImplementation plays no level music for it.
+		// Level 31 is the sandbox, which LoadLevel records as level 30.
 		LoadLevel.Load(31);
 	}
 	

@@ -11,7 +11,7 @@ public class MusicImplementation : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Level music loops; a level outside 1 to 30, such as the sandbox level 31, gets none.
+		// Level music loops; a level outside 1 to 30, such as the template level 0, gets none.
 		audio.loop = true;
 		if (Config.EnableBGMusic) {
 			//Set Level BGM
